@@ -1,0 +1,49 @@
+using UnityEngine;
+
+public class BullSelectionScript : MonoBehaviour 
+{
+	public Camera hudCamera;
+
+	public static bool sound ;
+
+	// Use this for initialization
+	void Start () 
+	{
+		sound = true;
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+
+
+		if (Input.GetMouseButtonDown(0))
+		{
+			// A zero-length direction makes this a point test: it hits whichever 2D collider lies
+			// under the tap, mapped through the HUD camera.
+			RaycastHit2D hit = Physics2D.Raycast ((Vector2)hudCamera.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
+			
+			if(hit){
+				// All three bull tags load the same scene, so which bull was picked is not passed
+				// on from here.
+				if(hit.collider.tag.ToString () == "bull1")
+				{
+					Application.LoadLevel("BULL simulator");
+					
+				}
+
+				else if(hit.collider.tag.ToString () == "bull2")
+				{
+					Application.LoadLevel("BULL simulator");
+					
+				}
+
+				else if(hit.collider.tag.ToString () == "bull3")
+				{
+					Application.LoadLevel("BULL simulator");
+					
+				}
+}
+}
+}
+}
