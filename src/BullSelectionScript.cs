@@ -24,22 +24,24 @@ public class BullSelectionScript : MonoBehaviour
 			RaycastHit2D hit = Physics2D.Raycast ((Vector2)hudCamera.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
 			
 			if(hit){
-				// All three bull tags load the same scene, so which bull was picked is not passed
-				// on from here.
+				// All three bull tags load the same scene; the bull picked is stored in BullID.
 				if(hit.collider.tag.ToString () == "bull1")
 				{
+					ClickListeners.BullID = 1;
 					Application.LoadLevel("BULL simulator");
 					
 				}
 
 				else if(hit.collider.tag.ToString () == "bull2")
 				{
+					ClickListeners.BullID = 2;
 					Application.LoadLevel("BULL simulator");
 					
 				}
 
 				else if(hit.collider.tag.ToString () == "bull3")
 				{
+					ClickListeners.BullID = 3;
 					Application.LoadLevel("BULL simulator");
 					
 				}

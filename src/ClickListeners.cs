@@ -10,6 +10,7 @@ public class ClickListeners:MonoBehaviour {
 	public TextMesh timeText;
 	public Transform player;
 	public GameObject JumpButton;
+	public GameObject ChargeButton;
 	public GameObject pauseButton;
 	public GameObject PauseObject;
 	public GameObject Controls;
@@ -80,6 +81,7 @@ public class ClickListeners:MonoBehaviour {
 		MainCamera.SetActive(true);
         JumpButton.gameObject.GetComponent<DialogButton>().TouchDown_Click_Event += new Action<GameObject>(JumButtonClickListener);
         JumpButton.gameObject.GetComponent<DialogButton>().TouchUp_Click_Event += new Action<GameObject>(JumButtonUpClickListener);
+        ChargeButton.gameObject.GetComponent<DialogButton>().TouchDown_Click_Event += new Action<GameObject>(StandButtonClickListener);
 		pauseButton.gameObject.GetComponent<DialogButton>().TouchDown_Click_Event+=new Action<GameObject>(pauseButtonClickListener);
 		pauseButton.gameObject.GetComponent<DialogButton>().TouchUp_Click_Event   += new Action<GameObject>(pauseButtonUpClickListener);
 		mAudioScript = GameObject.Find("HudCamera").GetComponent<AudioScript>();

@@ -199,7 +199,7 @@ public class PlayerJoyStick : MonoBehaviour {
 			speed = 12;			
 			if(isJoyStickTouched && !StaticVariables.isJumpButtonPressed)
 			{
-				runWalkAnim(1);
+				runWalkAnim(2);
 				if(StaticVariables.soundsEnabled){
 					GameObject.Find("eat").audio.Pause();
 					GameObject.Find("walk").audio.Pause();
@@ -235,8 +235,7 @@ public class PlayerJoyStick : MonoBehaviour {
 		if(StaticVariables.isHorseDead==false)
 		{
 			player.animation.Play(AnimationClipsWalk[animIndexX]);
-			// Index 2 (running) is never passed by this class, so its speed of 5 is not applied
-			// from here.
+			// Index 2 (running) is the run tier's clip, played at speed 5.
 			if(animIndexX==2)
 			{
 				player.animation[AnimationClipsWalk[animIndexX]].speed=5;

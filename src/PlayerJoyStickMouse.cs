@@ -188,11 +188,10 @@ public class PlayerJoyStickMouse : MonoBehaviour {
 	
 	public void runIdleAnim()
 	{
-		// With the wrap at 1, idle alternates from index 1 and then stays on index 1
-		// (BullGrazing).
+		// Idle clips cycle from index 1 up to the last, then wrap to 1.
 		player.animation.Play(AnimationClipsIdle[animIndex]);
 		animIndex++;
-		if(animIndex>1)
+		if(animIndex>5)
 		{
 			animIndex=1;
 		}
