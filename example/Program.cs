@@ -28,11 +28,11 @@ public static class Program {
 			return;
 		if (w[0] == "click" && w.Length == 2) {
 			GameObject target = GameObject.Find (w[1]);
-			Camera hud = GameObject.FindGameObjectWithTag ("HUDCamera").camera;
-			if (target == null)
-				Console.WriteLine ("no object " + w[1]);
+			GameObject hud = GameObject.FindGameObjectWithTag ("HUDCamera");
+			if (target == null || hud == null)
+				Console.WriteLine ("no object " + w[1] + " on the HUD");
 			else {
-				Vector3 p = hud.WorldToScreenPoint (target.transform.position);
+				Vector3 p = hud.camera.WorldToScreenPoint (target.transform.position);
 				EngineHost.Click (p.x, p.y);
 			}
 		}

@@ -10,9 +10,9 @@ namespace UnityEngine {
 	/// Orthographic, looking along +z from its position, 64 pixels a unit at 5 units half-height.
 	/// </summary>
 	public class Camera : Behaviour {
-		public float orthographicSize = 5;
+		const float halfHeight = 5;
 
-		float pixelsPerUnit { get { return Screen.height / (2 * orthographicSize); } }
+		float pixelsPerUnit { get { return Screen.height / (2 * halfHeight); } }
 
 		public static Camera main {
 			get {
@@ -82,7 +82,6 @@ namespace UnityEngine {
 
 		public void Blend (string clipName) { playingClip = clipName; }
 		public void Stop () { playingClip = null; }
-		public bool IsPlaying (string clipName) { return playingClip == clipName; }
 	}
 
 	public class Rigidbody : Component {
@@ -123,7 +122,6 @@ namespace UnityEngine {
 	public class Collision {
 		public GameObject gameObject;
 		public Transform transform { get { return gameObject.transform; } }
-		public Collider collider { get { return gameObject.GetComponent<Collider> (); } }
 
 		public Collision (GameObject other) {
 			gameObject = other;
@@ -133,7 +131,6 @@ namespace UnityEngine {
 	public struct RaycastHit {
 		public Collider collider;
 		public float distance;
-		public Vector3 point;
 		public Transform transform { get { return collider.transform; } }
 	}
 

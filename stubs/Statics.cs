@@ -128,7 +128,7 @@ namespace UnityEngine {
 						far = Math.Min (far, Math.Max (t1, t2));
 					}
 					if (near <= far && (hit.collider == null || near < hit.distance))
-						hit = new RaycastHit { collider = box, distance = near, point = origin + d * near };
+						hit = new RaycastHit { collider = box, distance = near };
 				}
 			return hit.collider != null;
 		}

@@ -570,6 +570,10 @@ public class GameTests {
 		timer.resume ();
 		Run ("wait 1");
 		Assert.Equal (3, timer.GetElapsedTime ());
+		timer.pause ();
+		Run ("wait 1");
+		timer.resume ();
+		Assert.Equal (3, timer.GetElapsedTime ());
 		timer.Increment (1);
 		Assert.Equal (2, timer.GetElapsedTime ());
 		timer.Decrement (0.5f);
