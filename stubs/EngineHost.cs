@@ -31,7 +31,10 @@ namespace UnityEngine {
 			coroutines.Clear ();
 			PlayerPrefs.ints.Clear ();
 			Input.touches.Clear ();
+			Input.keysDown.Clear ();
+			Input.keysUp.Clear ();
 			Input.mouseHeld = false;
+			pendingLevel = null;
 			Application.platform = RuntimePlatform.LinuxPlayer;
 			levelOrder = order;
 			builder = levelBuilder;
