@@ -168,12 +168,10 @@ public static class Levels {
 		GameObject rock = Body (Make ("Rock", -10, 0, 20, null, "heavyobjects"));
 		rock.GetComponent<BoxCollider> ().center = new Vector3 (0, 7, 0);
 		rock.GetComponent<BoxCollider> ().size = new Vector3 (5.89f, 13.98f, 5.5f);
-		Body (Make ("Barrel", -10, 0, 30, null, "heavyobjects1"));
-		Body (Make ("Goat", -20, 0, 10, null, "goat"));
-		Body (Make ("Cart", -20, 0, 30));
-		foreach (string name in new string[] { "Rock", "Barrel", "Goat", "Cart" }) {
-			GameObject.Find (name).AddComponent<ObjectsCollsion> ();
-			GameObject.Find (name).GetComponent<Rigidbody> ().mass = 30000;
+		foreach (GameObject obstacle in new GameObject[] { rock, Body (Make ("Barrel", -10, 0, 30, null, "heavyobjects1")),
+			Body (Make ("Goat", -20, 0, 10, null, "goat")), Body (Make ("Cart", -20, 0, 30)) }) {
+			obstacle.AddComponent<ObjectsCollsion> ();
+			obstacle.GetComponent<Rigidbody> ().mass = 30000;
 		}
 	}
 
