@@ -8,7 +8,7 @@ using UnityEngine;
 /// </summary>
 public static class Levels {
 	public static readonly string[] order = { "Loading", "MainMenu", "MainMenu3D", "ModeSelection", "Selection", "howtoplay",
-		"Bull Simulator Free Mode", "Bull Simulator Challenge Mode", "BULL simulator" };
+		"Bull Simulator Free Mode", "Bull Simulator Challenge Mode", "BULL simulator", "Menu", "BullSelection", "AdTest" };
 	const float hudX = 1000;
 
 	/// <summary>
@@ -36,10 +36,7 @@ public static class Levels {
 		else if (level == "MainMenu3D") {
 			Audio (Hud ("HudCamera"));
 			MainMenuClickListeners menu = Make ("MainMenu3D").AddComponent<MainMenuClickListeners> ();
-			menu.Play = Button ("Play", 480, 400);
-			menu.Sound = Button ("Sound", 880, 580);
-			menu.MoreApps = Button ("MoreApps", 300, 200);
-			menu.RateUs = Button ("RateUs", 660, 200);
+			MenuButtons (menu);
 			GameObject model = Make ("IdleBull");
 			model.AddComponent<Animation> ();
 			menu.player = model.transform;
@@ -69,6 +66,19 @@ public static class Levels {
 			Sound ("button");
 			Make ("loading").AddComponent<SpriteRenderer> ().enabled = false;
 			Make ("howtoplay").AddComponent<HelpMenu> ().Play = Button ("Play", 860, 80);
+		}
+		else if (level == "Menu") {
+			Audio (Hud ("Main Camera"));
+			MenuButtons (Make ("Menu").AddComponent<MenuClickListeners> ());
+		}
+		else if (level == "BullSelection") {
+			Make ("BullSelection").AddComponent<BullSelectionScript> ().hudCamera = Hud ("HudCamera").camera;
+			Button2D ("bull1", 240, 320);
+			Button2D ("bull2", 480, 320);
+			Button2D ("bull3", 720, 320);
+		}
+		else if (level == "AdTest") {
+			Make ("AdTest").AddComponent<exampleScript> ();
 		}
 		else {
 			Game (level == "BULL simulator");
@@ -226,9 +236,19 @@ public static class Levels {
 	}
 
 	/// <summary>
+	/// The four buttons of a main menu script: Play, Sound, MoreApps and RateUs.
+	/// </summary>
+	static void MenuButtons (dynamic menu) {
+		menu.Play = Button ("Play", 480, 400);
+		menu.Sound = Button ("Sound", 880, 580);
+		menu.MoreApps = Button ("MoreApps", 300, 200);
+		menu.RateUs = Button ("RateUs", 660, 200);
+	}
+
+	/// <summary>
 	/// A DialogButton at a screen point of the HUD camera, tagged Button for touches.
 	/// </summary>
-	public static GameObject Button (string name, float screenX, float screenY, GameObject parent = null) {
+	static GameObject Button (string name, float screenX, float screenY, GameObject parent = null) {
 		Vector3 p = HudPoint (screenX, screenY);
 		GameObject g = Make (name, p.x, p.y, 0, parent, "Button");
 		g.AddComponent<SpriteRenderer> ();
@@ -237,7 +257,7 @@ public static class Levels {
 		return g;
 	}
 
-	public static GameObject Button2D (string tag, float screenX, float screenY) {
+	static GameObject Button2D (string tag, float screenX, float screenY) {
 		Vector3 p = HudPoint (screenX, screenY);
 		GameObject g = Make (tag, p.x, p.y, 0, null, tag);
 		g.AddComponent<SpriteRenderer> ();

@@ -84,11 +84,14 @@ public static class Program {
 			string s = g.name + " " + g.transform.position;
 			TextMesh text = g.GetComponent<TextMesh> ();
 			SpriteRenderer sprite = g.GetComponent<SpriteRenderer> ();
+			Renderer renderer = g.GetComponent<Renderer> ();
 			Animation animation = g.GetComponent<Animation> ();
 			if (text != null)
 				s += " text \"" + text.text + "\"";
 			if (sprite != null)
 				s += " sprite " + (sprite.sprite != null ? sprite.sprite.name : "none") + (sprite.enabled ? " shown" : " hidden");
+			if (renderer != null && renderer.material.mainTexture != null)
+				s += " texture " + renderer.material.mainTexture.name;
 			if (animation != null && animation.playingClip != null)
 				s += " clip " + animation.playingClip;
 			foreach (AudioSource source in g.GetComponents<AudioSource> ())

@@ -111,15 +111,10 @@ public class GameTests {
 
 	[Fact]
 	public void Job05_MenuClickListeners_PlayClicksAndLoadsGame () {
-		Start ("Selection");
-		MenuClickListeners menu = Levels.Make ("Menu").AddComponent<MenuClickListeners> ();
-		menu.Play = Levels.Button ("MenuPlay", 200, 100);
-		menu.Sound = Levels.Button ("MenuSound", 400, 100);
-		menu.RateUs = Levels.Button ("MenuRateUs", 600, 100);
-		menu.MoreApps = Levels.Button ("MenuMoreApps", 800, 100);
+		Start ("Menu");
 		Run ("wait 0.1");
 		AudioSource click = Source ("buttonClick", "Main Camera");
-		Run ("click MenuPlay");
+		Run ("click Play");
 		Assert.True (click.isPlaying);
 		Assert.Equal ("BULL simulator", EngineHost.level);
 	}
@@ -152,9 +147,7 @@ public class GameTests {
 
 	[Fact]
 	public void Job07_BullSelectionScript_TapOnTaggedBullSetsBullAndLoadsGame () {
-		Start ("ModeSelection");
-		Levels.Make ("Picker").AddComponent<BullSelectionScript> ().hudCamera = Find ("HudCamera").camera;
-		Levels.Button2D ("bull2", 480, 100);
+		Start ("BullSelection");
 		Run ("click bull2");
 		Assert.Equal (2, ClickListeners.BullID);
 		Assert.Equal ("BULL simulator", EngineHost.level);
@@ -611,8 +604,7 @@ public class GameTests {
 
 	[Fact]
 	public void Job31_ExampleScript_EachButtonReachesItsStandIn () {
-		Start ("ModeSelection");
-		Levels.Make ("AdScreen").AddComponent<exampleScript> ();
+		Start ("AdTest");
 		Run ("click 85 460", "click 85 360", "click 85 260", "click 85 160", "click 245 460", "click 245 360", "click 245 260", "click 245 160");
 		Assert.Equal (11, lines.Count);
 		Assert.Contains ("ad: show exit ad", lines);
