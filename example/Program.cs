@@ -45,9 +45,9 @@ public static class Program {
 		else if (w[0] == "release")
 			EngineHost.Release ();
 		else if (w[0] == "touch")
-			EngineHost.Touch (Number (w, 1), Number (w, 2));
+			EngineHost.Touch (Number (w, 1), Number (w, 2), w.Length > 3 ? (int)Number (w, 3) : 0);
 		else if (w[0] == "lift")
-			EngineHost.Lift ();
+			EngineHost.Lift (w.Length > 1 ? (int)Number (w, 1) : -1);
 		else if (w[0] == "key")
 			EngineHost.Key (w[1]);
 		else if (w[0] == "platform")

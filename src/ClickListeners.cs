@@ -306,6 +306,7 @@ public class ClickListeners:MonoBehaviour {
 			//win if reached hurdle limit
 			if(StaticVariables.hurdlecrossed==15){
 				print("game win");
+				StaticVariables.game_Pause = true;
 				Controls.SetActive(false);
 				GameWinObj.SetActive(true);
                 callAd();

@@ -15,6 +15,7 @@ public class DinoHealth : MonoBehaviour {
 
 	private Camera mainCamera;
 	private float camX;
+	private IEnumerator hideRoutine;
 
 	// Use this for initialization
 	void Start () {
@@ -41,9 +42,11 @@ public class DinoHealth : MonoBehaviour {
 				}
 		
 		health = health-gunPower;
-		// Each hit starts its own hide coroutine, so an earlier one can hide the bar less than a
-		// second after a later hit.
-		StartCoroutine (hideHealth ());
+		// Each hit stops the earlier hide coroutine, so the bar hides one second after the last hit.
+		if (hideRoutine != null)
+			StopCoroutine (hideRoutine);
+		hideRoutine = hideHealth ();
+		StartCoroutine (hideRoutine);
 	}
 
 	IEnumerator hideHealth(){

@@ -42,7 +42,7 @@ public class GameMenu : MonoBehaviour {
 	void Awake()
 	{	
 		// Center the window
-		windowRect = new Rect((Screen.width - 200)/2,(Screen.height-getY(150))/2,getX(200), getY(150));		
+		windowRect = new Rect((Screen.width - getX(200))/2,(Screen.height-getY(150))/2,getX(200), getY(150));		
     }
 	
 	

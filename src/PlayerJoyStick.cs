@@ -24,6 +24,7 @@ public class PlayerJoyStick : MonoBehaviour {
 	
 	bool isMovingBackWard = false;
 	int touchToWatch = -1;
+	int fingerToWatch = -1;
 	
 	bool isJoyStickTouched;
 	
@@ -36,6 +37,7 @@ public class PlayerJoyStick : MonoBehaviour {
 	string[] AnimationClipsIdle;
 	string[] AnimationClipsWalk;
 	int animIndex = 3;
+	IEnumerator idleCamera;
 	
 	void Start () {
 		
@@ -49,7 +51,8 @@ public class PlayerJoyStick : MonoBehaviour {
 		runIdleAnim ();
 		// After one second without a touch the view switches from the main camera to the side
 		// camera.
-		StartCoroutine(startidleanimation());
+		idleCamera = startidleanimation();
+		StartCoroutine(idleCamera);
 		
 	}
 	
@@ -63,8 +66,8 @@ public class PlayerJoyStick : MonoBehaviour {
 		}
 		if(!StaticVariables.game_Pause)
 		{
-		// Only a touch inside the joystick texture starts control; touchToWatch keeps that touch's
-		// index in this frame's touch list, not its finger id.
+		// Only a touch inside the joystick texture starts control; fingerToWatch keeps that touch's
+		// finger id, and touchToWatch its index in this frame's touch list.
 		if (Input.touchCount > 0 && isJoyStickTouched == false)
 		{
 			for (int i = 0; i < Input.touchCount; i++)
@@ -74,6 +77,7 @@ public class PlayerJoyStick : MonoBehaviour {
 					if(guiTexture.HitTest(Input.GetTouch(i).position))
 					{isJoyStickTouched = true;
 						touchToWatch = i;
+						fingerToWatch = Input.GetTouch(i).fingerId;
 						break;
 					}
 				}
@@ -91,10 +95,10 @@ public class PlayerJoyStick : MonoBehaviour {
 				touchToWatch = -1;
 				StaticVariables.isHorseMoving=false;
 				runIdleAnim ();
-				// StopCoroutine given a fresh iterator does not stop the earlier run, so an older
-				// camera timer can still fire.
-				StopCoroutine(startidleanimation());
-				StartCoroutine(startidleanimation());
+				// The earlier camera timer is stopped, so only the last release switches cameras.
+				StopCoroutine(idleCamera);
+				idleCamera = startidleanimation();
+				StartCoroutine(idleCamera);
 				print("JoystickTouch");
 			
 			
@@ -102,9 +106,15 @@ public class PlayerJoyStick : MonoBehaviour {
 		
 		if (isJoyStickTouched && Input.touchCount > 0)
 		{
-			// Control holds only while the first touch stays in the left quarter of the screen;
-			// dragging past it releases the joystick as if the finger were lifted.
-			if(Input.GetTouch(0).position.x<Screen.width/4)
+			// Control holds only while the joystick's own touch stays in the left quarter of the
+			// screen; dragging past it, or lifting it, releases the joystick.
+			touchToWatch = -1;
+			for (int i = 0; i < Input.touchCount; i++)
+			{
+				if(Input.GetTouch(i).fingerId == fingerToWatch)
+					touchToWatch = i;
+			}
+			if(touchToWatch >= 0 && Input.GetTouch(touchToWatch).position.x<Screen.width/4)
 			{
 				joyTrans.position = moveJoyStick();
 				moveHorseWithRotation();
@@ -118,8 +128,9 @@ public class PlayerJoyStick : MonoBehaviour {
 				joyTrans.position = joystickOrigionalpos;
 				StaticVariables.isHorseMoving=false;
 				runIdleAnim ();
-				StopCoroutine(startidleanimation());
-				StartCoroutine(startidleanimation());
+				StopCoroutine(idleCamera);
+				idleCamera = startidleanimation();
+				StartCoroutine(idleCamera);
 			}
 		}
 		}
@@ -154,7 +165,7 @@ public class PlayerJoyStick : MonoBehaviour {
 		distanceSpeed = Vector3.Distance(temp,joystickOrigionalpos);
 						
 		// A knob below y = 0.11 on screen means reverse, which always uses the slow walk branch.
-		if(joyTrans.position.y<0.11)
+		if(temp.y<0.11)
 		{
 			isMovingBackWard=true;
 		}

@@ -78,6 +78,7 @@ public class PlayerJoyStickMouse : MonoBehaviour {
 						isJoyStickTouched = false;
 						joyTrans.position = joystickOrigionalpos;
 						fingerId = -1 ; 
+						StaticVariables.isHorseMoving=false;
 						runIdleAnim();
 						print("JoystickTouch");
 					}
@@ -137,7 +138,7 @@ public class PlayerJoyStickMouse : MonoBehaviour {
 		joyDelta = new Vector3(-1 * (temp.y - joystickOrigionalpos.y),0,temp.x - joystickOrigionalpos.x);
 		distanceSpeed = Vector3.Distance(temp,joystickOrigionalpos);
 		
-		if(joyTrans.position.y<0.11)
+		if(temp.y<0.11)
 		{
 			
 			isMovingBackWard=true;

@@ -8,11 +8,17 @@ public class exampleScript : MonoBehaviour, IGSSInAppPurchases {
 	bool purchaseSuccess = false;
 	// Use this for initialization
 	void Start () {
-		// Handlers are added here and never removed, so a destroyed instance stays subscribed to
-		// these static events.
+		// Handlers are added here and removed in OnDestroy, so a destroyed instance leaves these
+		// static events.
 		ConsoliAds.onRewardedVideoAdShownEvent += onRewardedVideoAdShown;
 		GooglePlayCenterWrapper.onSignInSucceededEvent += signinSuccess;
 		GooglePlayCenterWrapper.onSignInFailedEvent += signinFail;
+	}
+
+	void OnDestroy () {
+		ConsoliAds.onRewardedVideoAdShownEvent -= onRewardedVideoAdShown;
+		GooglePlayCenterWrapper.onSignInSucceededEvent -= signinSuccess;
+		GooglePlayCenterWrapper.onSignInFailedEvent -= signinFail;
 	}
 	
 	// Update is called once per frame

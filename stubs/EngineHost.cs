@@ -137,16 +137,24 @@ namespace UnityEngine {
 		}
 
 		/// <summary>
-		/// A finger touches, or moves to, the point for one frame; it stays until Lift.
+		/// The finger touches, or moves to, the point for one frame; it stays until Lift. A new
+		/// finger comes last in the touch list.
 		/// </summary>
-		public static void Touch (float x, float y) {
-			TouchPhase phase = Input.touches.Count == 0 ? TouchPhase.Began : TouchPhase.Moved;
-			Input.touches = new List<Touch> { new Touch { position = new Vector2 (x, y), phase = phase } };
+		public static void Touch (float x, float y, int finger = 0) {
+			int index = Input.touches.FindIndex (t => t.fingerId == finger);
+			Touch touch = new Touch { position = new Vector2 (x, y), phase = index < 0 ? TouchPhase.Began : TouchPhase.Moved, fingerId = finger };
+			if (index < 0)
+				Input.touches.Add (touch);
+			else
+				Input.touches[index] = touch;
 			Frame ();
 		}
 
-		public static void Lift () {
-			Input.touches = Input.touches.Select (t => new Touch { position = t.position, phase = TouchPhase.Ended, fingerId = t.fingerId }).ToList ();
+		/// <summary>
+		/// The finger ends its touch in one frame, or every finger when none is named.
+		/// </summary>
+		public static void Lift (int finger = -1) {
+			Input.touches = Input.touches.Select (t => new Touch { position = t.position, phase = finger < 0 || t.fingerId == finger ? TouchPhase.Ended : t.phase, fingerId = t.fingerId }).ToList ();
 			Frame ();
 		}
 

@@ -28,6 +28,8 @@ namespace UnityEngine {
 					Destroy (child.gameObject);
 				foreach (Component each in g.components)
 					each.destroyed = true;
+				foreach (MonoBehaviour b in g.GetComponents<MonoBehaviour> ())
+					b.Call ("OnDestroy");
 				GameObject.all.Remove (g);
 			}
 			else if (c != null) {

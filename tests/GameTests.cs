@@ -219,6 +219,17 @@ public class GameTests {
 	}
 
 	[Fact]
+	public void Job11_TouchJoystick_FollowsItsOwnFingerBesideAnother () {
+		Start ("BULL simulator");
+		Run ("touch 700 300 1", "touch 115 96 2", "touch 115 200 2", "wait 0.5");
+		Transform bull = Find ("Horse").transform;
+		Assert.True (bull.position.z > 0.5f);
+		float z = bull.position.z;
+		Run ("lift 1", "touch 115 200 2", "wait 0.5");
+		Assert.True (bull.position.z > z + 0.5f);
+	}
+
+	[Fact]
 	public void Job11_TouchJoystick_RunTierPlaysRunningClipAndSound () {
 		Start ("BULL simulator");
 		Run ("wait 0.1");
@@ -293,9 +304,12 @@ public class GameTests {
 		Start ("Bull Simulator Challenge Mode");
 		Run ("wait 0.1");
 		StaticVariables.hurdlecrossed = 14;
+		StaticVariables.timefloat = 1.5f;
 		Run ("send Hurdle1 OnCollisionEnter Horse", "wait 0.1");
 		Assert.NotNull (Find ("GameWin"));
 		Assert.Null (Find ("Controls"));
+		Run ("wait 1");
+		Assert.Null (Find ("GameOver"));
 	}
 
 	[Fact]
