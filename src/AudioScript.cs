@@ -10,9 +10,9 @@ public class AudioScript : MonoBehaviour {
 	
 	private AudioSource bgMusicAudioSource;
 	private AudioSource horseStandSource; 
-	private AudioSource snorSource; 
-	private AudioSource snorSource2; 
-	private AudioSource snorSource4; 
+	private AudioSource sniffSource; 
+	private AudioSource kickGroundSource; 
+	private AudioSource lookAroundSource; 
 	private AudioSource eatingSource; 
 
 	private AudioSource buttonClickSource;
@@ -71,9 +71,9 @@ public class AudioScript : MonoBehaviour {
 				// Only the background music loops and plays on awake, at half volume.
 				bgMusicAudioSource = getAudioSource (bgMusic, true, true, 0.5f);
 				horseStandSource = getAudioSource (horseStandClip, false, false, 0.20f);
-				snorSource = getAudioSource (SniffClip, false, false, 0.3f);
-				snorSource2 = getAudioSource (kickGroundClip, false, false, 0.3f);
-				snorSource4 = getAudioSource (lookAroundClip, false, false, 1f);
+				sniffSource = getAudioSource (SniffClip, false, false, 0.3f);
+				kickGroundSource = getAudioSource (kickGroundClip, false, false, 0.3f);
+				lookAroundSource = getAudioSource (lookAroundClip, false, false, 1f);
 				eatingSource = getAudioSource (eatingClip, false, false, 0.5f);
 		
 				trotClipSource = getAudioSource (trotClip, false, false, 1.00f);
@@ -113,13 +113,13 @@ public class AudioScript : MonoBehaviour {
 				horseStandSource.Play ();
 			}	
 			else if(animation == 1){
-				snorSource.Play ();
+				sniffSource.Play ();
 			}
 			else if(animation == 3){
-				snorSource2.Play ();
+				kickGroundSource.Play ();
 			}
 			else if(animation == 4){
-				snorSource4.Play ();
+				lookAroundSource.Play ();
 			}
 			else if(animation == 2){
 				eatingSource.Play ();
