@@ -21,25 +21,25 @@ public class BullSelectionScript : MonoBehaviour
 		{
 			// A zero-length direction makes this a point test: it hits whichever 2D collider lies
 			// under the tap, mapped through the HUD camera.
-			RaycastHit2D hit = Physics2D.Raycast ((Vector2)hudCamera.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
+			RaycastHit2D hit = Physics2D.Raycast (hudCamera.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
 			
 			if(hit){
 				// All three bull tags load the same scene; the bull picked is stored in BullID.
-				if(hit.collider.tag.ToString () == "bull1")
+				if(hit.collider.tag == "bull1")
 				{
 					ClickListeners.BullID = 1;
 					Application.LoadLevel("BULL simulator");
 					
 				}
 
-				else if(hit.collider.tag.ToString () == "bull2")
+				else if(hit.collider.tag == "bull2")
 				{
 					ClickListeners.BullID = 2;
 					Application.LoadLevel("BULL simulator");
 					
 				}
 
-				else if(hit.collider.tag.ToString () == "bull3")
+				else if(hit.collider.tag == "bull3")
 				{
 					ClickListeners.BullID = 3;
 					Application.LoadLevel("BULL simulator");

@@ -36,18 +36,18 @@ public class MainMenuScript : MonoBehaviour {
 		
 		// GetInt returns 0 when the key is missing, so a fresh install starts with sound on. A
 		// stored 1 means muted.
-		int quest = PlayerPrefs.GetInt("sound");
-		print (quest+"");
+		int soundSetting = PlayerPrefs.GetInt("sound");
+		print (soundSetting+"");
 
 		
 		// Any stored value other than 0 or 1 leaves soundsEnabled as it was.
-		if(quest == 1)
+		if(soundSetting == 1)
 		{
 			StaticVariables.soundsEnabled = false;
 		}
 		
 		
-		if(quest == 0)
+		if(soundSetting == 0)
 		{
 			StaticVariables.soundsEnabled = true;
 		}
@@ -57,27 +57,19 @@ public class MainMenuScript : MonoBehaviour {
 		{
 			
 			// Objects named "mm" and "sound" must exist in the scene, because Find returns null
-			// and the next line would throw.
-			GameObject MM = GameObject.Find("mm");
-			var MM_Component = MM.GetComponent<AudioSource>();
-			MM_Component.audio.Pause();
+			// and the lines below would throw.
+			GameObject.Find("mm").audio.Pause();
 			
-			GameObject S = GameObject.Find("sound");
-			var SpriteRenderer = S.GetComponent<SpriteRenderer>();
-			SpriteRenderer.sprite = Resources.Load("mute", typeof(Sprite)) as Sprite;
+			GameObject.Find("sound").GetComponent<SpriteRenderer>().sprite = Resources.Load("mute", typeof(Sprite)) as Sprite;
 			
 		}
 		
 		if(StaticVariables.soundsEnabled == true)
 		{
 			
-			GameObject MM = GameObject.Find("mm");
-			var MM_Component = MM.GetComponent<AudioSource>();
-			MM_Component.audio.Play();
+			GameObject.Find("mm").audio.Play();
 			
-			GameObject S = GameObject.Find("sound");
-			var SpriteRenderer = S.GetComponent<SpriteRenderer>();
-			SpriteRenderer.sprite = Resources.Load("sound", typeof(Sprite)) as Sprite;
+			GameObject.Find("sound").GetComponent<SpriteRenderer>().sprite = Resources.Load("sound", typeof(Sprite)) as Sprite;
 		
 		
 		}
@@ -97,54 +89,46 @@ public class MainMenuScript : MonoBehaviour {
 		{
 
 			// Same point test as the bull picker. Tags decide which button was pressed.
-			RaycastHit2D hit = Physics2D.Raycast ((Vector2)hudCamera.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
+			RaycastHit2D hit = Physics2D.Raycast (hudCamera.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
 			
 			if(hit){
 
-				if(hit.collider.tag.ToString () == "play")
+				if(hit.collider.tag == "play")
 				{
-					GameObject BUTTON = GameObject.Find("button");
-					var SpriteRenderer = BUTTON.GetComponent<AudioSource>();
 					// The click sound starts before the scene load that follows.
-					SpriteRenderer.audio.Play();
+					GameObject.Find("button").audio.Play();
 
 					Application.LoadLevel("ModeSelection");
 
 				}
 				//more apps
-				else if(hit.collider.tag.ToString () == "moreapps")
+				else if(hit.collider.tag == "moreapps")
 				{
 					Application.OpenURL(AdNetworkID_Android.MORE_APPS_URL);
 					Debug.Log ("moreapps");
 					
-					GameObject BUTTON = GameObject.Find("button");
-					var SpriteRenderer = BUTTON.GetComponent<AudioSource>();
-					SpriteRenderer.audio.Play();
+					GameObject.Find("button").audio.Play();
 					
 					
 				}//more apps
 				//rate us
-				else if(hit.collider.tag.ToString () == "rateus")
+				else if(hit.collider.tag == "rateus")
 				{
 					Application.OpenURL("https://play.google.com/store/apps/details?id=" + AdNetworkID_Android.PACKAGE_NAME);
 					Debug.Log ("rateus");
 					
-					GameObject BUTTON = GameObject.Find("button");
-					var SpriteRenderer = BUTTON.GetComponent<AudioSource>();
-					SpriteRenderer.audio.Play();
+					GameObject.Find("button").audio.Play();
 					
 					
 				}//rate us
 
 
 				//facebook
-				else if(hit.collider.tag.ToString () == "FB")
+				else if(hit.collider.tag == "FB")
 				{
 					Application.OpenURL("https://www.facebook.com/galmetra");
 					
-					GameObject BUTTON = GameObject.Find("button");
-					var SpriteRenderer = BUTTON.GetComponent<AudioSource>();
-					SpriteRenderer.audio.Play();
+					GameObject.Find("button").audio.Play();
 					
 					
 					Debug.Log ("FB");
@@ -153,13 +137,11 @@ public class MainMenuScript : MonoBehaviour {
 				
 				//privacypolicy
 
-				else if(hit.collider.tag.ToString () == "PrivacyPolicy")
+				else if(hit.collider.tag == "PrivacyPolicy")
 				{
 					Application.OpenURL("http://galmetra.com/privacy-policy");
 					
-					GameObject BUTTON = GameObject.Find("button");
-					var SpriteRenderer = BUTTON.GetComponent<AudioSource>();
-					SpriteRenderer.audio.Play();
+					GameObject.Find("button").audio.Play();
 					
 					
 					Debug.Log ("FB");
@@ -167,40 +149,32 @@ public class MainMenuScript : MonoBehaviour {
 				}//privacypolicy
 
 				//sound
-				else if(hit.collider.tag.ToString () == "sound")
+				else if(hit.collider.tag == "sound")
 				{
 					// The toggle reads the saved value rather than soundsEnabled. A stored value
 					// other than 0 or 1 makes a tap do nothing.
-					int quest = PlayerPrefs.GetInt("sound");
+					int soundSetting = PlayerPrefs.GetInt("sound");
 					
-					if(quest == 0)
+					if(soundSetting == 0)
 					{
 						// Saving here lets the next Start restore the mute state and icon.
 						PlayerPrefs.SetInt("sound", 1);
 						sound = false;
 						StaticVariables.soundsEnabled = false;
-						GameObject MM = GameObject.Find("mm");
-						var MM_Component = MM.GetComponent<AudioSource>();
-						MM_Component.audio.Pause();
+						GameObject.Find("mm").audio.Pause();
 						
-						GameObject S = GameObject.Find("sound");
-						var SpriteRenderer = S.GetComponent<SpriteRenderer>();
-						SpriteRenderer.sprite = Resources.Load("mute", typeof(Sprite)) as Sprite;
+						GameObject.Find("sound").GetComponent<SpriteRenderer>().sprite = Resources.Load("mute", typeof(Sprite)) as Sprite;
 						Debug.Log("mute");
 					}
 					
-					else if(quest == 1)
+					else if(soundSetting == 1)
 					{
 						PlayerPrefs.SetInt("sound", 0);
 						sound = true;
 						StaticVariables.soundsEnabled = true;
-						GameObject MM = GameObject.Find("mm");
-						var MM_Component = MM.GetComponent<AudioSource>();
-						MM_Component.audio.Play();
+						GameObject.Find("mm").audio.Play();
 						
-						GameObject S = GameObject.Find("sound");
-						var SpriteRenderer = S.GetComponent<SpriteRenderer>();
-						SpriteRenderer.sprite = Resources.Load("sound", typeof(Sprite)) as Sprite;
+						GameObject.Find("sound").GetComponent<SpriteRenderer>().sprite = Resources.Load("sound", typeof(Sprite)) as Sprite;
 						Debug.Log("sound");
 						
 					}
