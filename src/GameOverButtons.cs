@@ -50,9 +50,9 @@ public class GameOverButtons : MonoBehaviour {
 	{
 		StaticVariables.game_Pause = false;
 		// GetInt returns 0 for a key never set, so the first trip to the menu stores 1.
-		var savedValue1 = PlayerPrefs.GetInt("Ads");  
-		savedValue1 = savedValue1 + 1;
-		PlayerPrefs.SetInt("Ads", savedValue1);
+		var adsCount = PlayerPrefs.GetInt("Ads");  
+		adsCount = adsCount + 1;
+		PlayerPrefs.SetInt("Ads", adsCount);
 		Application.LoadLevel("MainMenu");
 		
 	}

@@ -56,9 +56,9 @@ private AudioScript mAudioScript;
 	{
 	StaticVariables.game_Pause = false;
 		// GetInt returns 0 for an unset key, so the first visit stores 1.
-		var savedValue1 = PlayerPrefs.GetInt("Ads");  
-		savedValue1 = savedValue1 + 1;
-		PlayerPrefs.SetInt("Ads", savedValue1);
+		var adsCount = PlayerPrefs.GetInt("Ads");  
+		adsCount = adsCount + 1;
+		PlayerPrefs.SetInt("Ads", adsCount);
 		Application.LoadLevel("MainMenu");
 		
 	}
@@ -102,13 +102,13 @@ private AudioScript mAudioScript;
 		StaticVariables.game_Pause = false;
 		// Pref value 1 means sound off and 0 means on; other values keep the current flag, and an
 		// unset key reads 0.
-		var savedValue = PlayerPrefs.GetInt("sound");  
-print(""+savedValue);
-if(savedValue == 1)
+		var soundSetting = PlayerPrefs.GetInt("sound");  
+print(""+soundSetting);
+if(soundSetting == 1)
 {
 StaticVariables.soundsEnabled = false;
 }
- if(savedValue == 0)
+ if(soundSetting == 0)
 {
 
 StaticVariables.soundsEnabled = true;
