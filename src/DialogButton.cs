@@ -212,12 +212,8 @@ public class DialogButton:MonoBehaviour {
 		
 
 					float px = gameObject.transform.localScale.x;
-					float py = gameObject.transform.localScale.y;
 
 					float SX=  (px*DefaultScreenHeight)/DefaultScreenWidth * cw/ch;
-
-					// Y is computed but not used.
-					float Y = (py*DefaultScreenWidth)/DefaultScreenHeight * cw/ch;
 
 					if(MultiresScale)
 					gameObject.transform.localScale =new Vector3(SX , gameObject.transform.localScale.y, gameObject.transform.localScale.z);

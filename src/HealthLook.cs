@@ -16,15 +16,12 @@ public class HealthLook : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		float angle = mainCamera.transform.localEulerAngles.y -camX;
-		
 		transform.LookAt(mainCamera.transform);
 		  
-		float tSizeOffset = sizeOffset;
 		float distanceToTarget = (Camera.main.transform.position - transform.position).magnitude;
 		// Scale grows with distance to the camera so the bar keeps a similar on-screen size;
 		// sizeOffset must not be zero.
-		transform.localScale = new Vector3(distanceToTarget/(tSizeOffset), distanceToTarget/(tSizeOffset), distanceToTarget/(tSizeOffset));
+		transform.localScale = new Vector3(distanceToTarget/sizeOffset, distanceToTarget/sizeOffset, distanceToTarget/sizeOffset);
 		
 		// Height follows the root's first child plus yOffset.
 		float tYOffset = transform.root.GetChild(0).localPosition.y + yOffset;

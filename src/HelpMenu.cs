@@ -40,7 +40,7 @@ public class HelpMenu : MonoBehaviour {
 	
 	private void PlayUpClickListener(GameObject sender)
 	{
-		GameObject.Find("loading").GetComponent<SpriteRenderer>().renderer.enabled = true;
+		GameObject.Find("loading").GetComponent<SpriteRenderer>().enabled = true;
 		// Only modes 1 and 2 load a level; any other value leaves the loading sprite shown in this
 		// scene.
 		if(StaticVariables.gameMode == 1)

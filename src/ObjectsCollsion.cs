@@ -18,7 +18,7 @@ public class ObjectsCollsion : MonoBehaviour {
 	System.Collections.IEnumerator disablehelp() {
         yield return new WaitForSeconds(1.5f);
 		
-		GameObject.Find("helpforuser").GetComponent<SpriteRenderer>().renderer.enabled = false;
+		GameObject.Find("helpforuser").GetComponent<SpriteRenderer>().enabled = false;
 	}
 	
 	void OnCollisionEnter (Collision obj)
@@ -55,13 +55,13 @@ StaticVariables.mScore += StaticVariables.score_increment;
 	else if(transform.collider.tag.Equals("heavyobjects") && obj.transform.tag.Equals("Player")) 
 	{
 			GameObject.Find("crash").audio.Play();
-			GameObject.Find("helpforuser").GetComponent<SpriteRenderer>().renderer.enabled = true;
+			GameObject.Find("helpforuser").GetComponent<SpriteRenderer>().enabled = true;
 			StartCoroutine(disablehelp());
 	}
 	else if(transform.collider.tag.Equals("heavyobjects1") && obj.transform.tag.Equals("Player")) 
 	{
 			GameObject.Find("crash").audio.Play();
-			GameObject.Find("helpforuser").GetComponent<SpriteRenderer>().renderer.enabled = true;
+			GameObject.Find("helpforuser").GetComponent<SpriteRenderer>().enabled = true;
 			StartCoroutine(disablehelp());
 		
 	}

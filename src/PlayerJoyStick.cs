@@ -161,7 +161,7 @@ public class PlayerJoyStick : MonoBehaviour {
 
 		// Vertical knob offset goes into joyDelta.x and horizontal offset into joyDelta.z; only z
 		// is used, as the turn amount.
-		joyDelta = new Vector3(-1 *(temp.y - joystickOrigionalpos.y*1),0,temp.x - joystickOrigionalpos.x);		
+		joyDelta = new Vector3(-1 *(temp.y - joystickOrigionalpos.y),0,temp.x - joystickOrigionalpos.x);		
 		distanceSpeed = Vector3.Distance(temp,joystickOrigionalpos);
 						
 		// A knob below y = 0.11 on screen means reverse, which always uses the slow walk branch.

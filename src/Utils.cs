@@ -45,11 +45,9 @@ public class Utils
 	{
 		
 		float tempXScale=obj.localScale.x;
-		float tempYScale=obj.localScale.y;
 		// Scales width by the real aspect ratio over 960/640; only x scale and x position are
-		// changed, and the computed y is not used.
+		// changed.
 		float x=tempXScale*640/960*Screen.width/Screen.height;
-		float y=tempYScale*960/640*Screen.width/Screen.height;
 		
 		obj.localScale=new Vector3(x,obj.localScale.y,obj.localScale.z);
 		float tempXPos=obj.localPosition.x;
